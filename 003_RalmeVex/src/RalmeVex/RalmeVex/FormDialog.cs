@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace RalmeVex {
+	public enum FormDialogType {
+		copyDataByUrl,
+		createTemplet,
+		fakeOriginal
+	}
+}
