@@ -1565,7 +1565,7 @@ namespace RalmeVex
             string[] dirPaths = Directory.GetDirectories(Common.DataPath);
             foreach (string dirPath in dirPaths)
             {
-                string flag = dirPath.Substring(dirPath.LastIndexOf("\\") + 1);
+                string flag = dirPath.Substring(dirPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                 ToolStripMenuItem toolSubItem = new ToolStripMenuItem();
                 toolSubItem.Text = flag;
                 toolSubItem.Click += new EventHandler(toolSubItem_Click);
