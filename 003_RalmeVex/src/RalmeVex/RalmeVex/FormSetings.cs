@@ -28,14 +28,7 @@ namespace RalmeVex
             loading = true;
             try
             {
-                try
-                {
-                    cfg = Common.GetConfig();
-                }
-                catch
-                {
-                    cfg = null;
-                }
+                cfg = Common.GetConfig();
                 if (cfg == null)
                 {
                     cfg = new CoConfig();
@@ -48,30 +41,11 @@ namespace RalmeVex
 
                 //模板列表
                 cbxTemplet.Items.Clear();
-                try
+                foreach (string dir in Directory.GetDirectories(Common.DataPath))
                 {
-                    if (Directory.Exists(Common.DataPath))
-                    {
-                        foreach (string dir in Directory.GetDirectories(Common.DataPath))
-                        {
-                            string name = Path.GetFileName(dir.TrimEnd('/', '\\'));
-                            if (name != "")
-                            {
-                                cbxTemplet.Items.Add(name);
-                            }
-                        }
-                    }
+                    cbxTemplet.Items.Add(Path.GetFileName(dir));
                 }
-                catch
-                {
-                }
-                string tempname = string.IsNullOrEmpty(cfg.tempname) ? "Default" : cfg.tempname;
-                int idx = cbxTemplet.Items.IndexOf(tempname);
-                if (idx < 0)
-                {
-                    idx = cbxTemplet.Items.Add(tempname);
-                }
-                cbxTemplet.SelectedIndex = idx;
+                cbxTemplet.SelectedIndex = cbxTemplet.Items.IndexOf(cfg.tempname);
 
                 txtTraitstr.Text = cfg.traitstr;
                 chkFixedTime.Checked = cfg.isfixedtime;
@@ -81,18 +55,7 @@ namespace RalmeVex
 
                 //采集规则列表
                 cklRules.Items.Clear();
-                listCoProperty = new List<CoProperty>();
-                try
-                {
-                    List<CoProperty> list = Common.GetCoPropertys();
-                    if (list != null)
-                    {
-                        listCoProperty = list;
-                    }
-                }
-                catch
-                {
-                }
+                listCoProperty = Common.GetCoPropertys();
                 foreach (CoProperty property in listCoProperty)
                 {
                     cklRules.Items.Add(property.name, property.isfixedtime != 0);
@@ -115,22 +78,14 @@ namespace RalmeVex
 
         private void cklRules_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            if (loading || e.Index < 0 || e.Index >= listCoProperty.Count)
+            if (loading)
             {
                 return;
             }
             CoProperty property = listCoProperty[e.Index];
             int isfixedtime = e.NewValue == CheckState.Checked ? 1 : 0;
-            try
-            {
-                Common.UpdateCoFile(property.id, isfixedtime);
-                property.isfixedtime = isfixedtime;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-                e.NewValue = e.CurrentValue;
-            }
+            Common.UpdateCoFile(property.id, isfixedtime);
+            property.isfixedtime = isfixedtime;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -147,15 +102,7 @@ namespace RalmeVex
             newConfig.istodatabase = chkToDataBase.Checked;
             newConfig.istopostdata = chkPostData.Checked;
 
-            try
-            {
-                Common.SetConfig(newConfig);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("保存配置失败：" + ex.Message);
-                return;
-            }
+            Common.SetConfig(newConfig);
 
             this.config = newConfig;
             this.DialogResult = DialogResult.OK;
