@@ -29,6 +29,14 @@ namespace QuareNor.Co.BLL
 
         #endregion
 
+        /// <summary>
+        /// 创建时记录第一次使用的日期
+        /// </summary>
+        public Register()
+        {
+            InitIni();
+        }
+
         #region 接口实现
 
         /// <summary>
@@ -60,14 +68,8 @@ namespace QuareNor.Co.BLL
         /// <returns>天数</returns>
         public int GetDays()
         {
-            DateTime firstRun;
-            string first = InitIni();
-            if (!DateTime.TryParseExact(first, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out firstRun))
-            {
-                IniFiles.WriteValue(IniPath, Section, "FirstRun", DateTime.Today.ToString("yyyy-MM-dd"));
-                return 0;
-            }
-            return Math.Max(0, (DateTime.Today - firstRun.Date).Days);
+            DateTime firstRun = DateTime.ParseExact(InitIni(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+            return (DateTime.Today - firstRun).Days;
         }
 
         /// <summary>
