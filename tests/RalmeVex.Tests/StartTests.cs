@@ -103,5 +103,65 @@ namespace RalmeVex.Tests
                 Assert.Empty(Common.GetCoPropertys());
             }
         }
+
+        [Fact]
+        public void RuleIsCopiedAndDeleted()
+        {
+            using (FormMain form = TestApp.Start())
+            {
+                TestApp.AddRule(form, "http://127.0.0.1:1/a(*).htm", "原规则", "<a href=\"", "\">", "1", "3");
+                using (Dialogs dialogs = new Dialogs(
+                    d => { TestApp.Text(d, "txtUrl", "http://127.0.0.1:1/b(*).htm"); TestApp.Text(d, "txtName", "副本"); TestApp.Click(d, "btnOK_Click"); },
+                    d => { TestApp.Text(d, "txtUrl", "http://127.0.0.1:1/b(*).htm"); TestApp.Text(d, "txtName", "再一个"); TestApp.Click(d, "btnOK_Click"); }))
+                {
+                    TestApp.Click(form, "MenuItemFileCopy_Click");
+                    TestApp.Click(form, "MenuItemFileCopy_Click");
+                    Assert.Equal(new[] { "数据库中已存在此网址！" }, dialogs.Messages);
+                }
+                TestApp.SelectRule(form, "副本");
+                Assert.Equal("<a href=\"", TestApp.Get<TextBox>(form, "txtStartStr").Text);
+                Assert.Equal("3", TestApp.Get<TextBox>(form, "txtEndCode").Text);
+
+                string folder = TestApp.Dir + "/Data/Default/" + Common.GetCoProperty("http://127.0.0.1:1/b(*).htm").rndcode;
+                Directory.CreateDirectory(folder);
+                using (new Dialogs())
+                {
+                    TestApp.Click(form, "MenuItemFileDelete_Click");
+                }
+                Assert.False(Directory.Exists(folder));
+                Assert.Equal(new[] { "原规则" }, form.treeView1.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal("原规则", Common.GetCoPropertys().Single().name);
+            }
+        }
+
+        [Fact]
+        public void ResetEmptiesTheTemplate()
+        {
+            using (FormMain form = TestApp.Start())
+            {
+                TestApp.AddRule(form, "http://127.0.0.1:1/a.htm", "规则");
+                Directory.CreateDirectory(TestApp.Dir + "/Data/Default/123");
+                using (new Dialogs())
+                {
+                    TestApp.Click(form, "MenuItemFileInit_Click");
+                }
+                Assert.Empty(Common.GetCoPropertys());
+                Assert.Empty(form.treeView1.Nodes[0].Nodes);
+                Assert.Empty(Directory.GetDirectories(TestApp.Dir + "/Data/Default"));
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheVersionAndExitCloses()
+        {
+            FormMain form = TestApp.Start();
+            using (Dialogs dialogs = new Dialogs())
+            {
+                TestApp.Click(form, "MenuItemAbout_Click");
+                Assert.Contains("当前版本：", dialogs.Messages.Single());
+            }
+            TestApp.Click(form, "MenuItemFileExit_Click");
+            Assert.True(form.IsDisposed);
+        }
     }
 }
