@@ -29,7 +29,6 @@ namespace QuareNor.Co.BLL
         /// 入库的文件数
         /// </summary>
         public int FileCount { get; set; }
-
         #endregion
 
         /// <summary>
@@ -50,14 +49,13 @@ namespace QuareNor.Co.BLL
             try
             {
                 Common.UpdateCoFileDbfields(Cofile);
-                ShowMessage("字段已保存！");
+                CollectMessages.Show(RichBox, "字段已保存！");
             }
             catch (Exception ex)
             {
-                ShowError("保存字段出错：" + ex.Message);
+                CollectMessages.Error(RichBox, "保存字段出错：" + ex.Message);
             }
         }
-
         #endregion
 
         #region 入系统库
@@ -77,7 +75,7 @@ namespace QuareNor.Co.BLL
                 }
                 if (Cofile.Dbfields == null || Cofile.Dbfields.Count == 0)
                 {
-                    ShowMessage("请先添加并保存字段！");
+                    CollectMessages.Show(RichBox, "请先添加并保存字段！");
                     return;
                 }
 
@@ -91,7 +89,7 @@ namespace QuareNor.Co.BLL
                         bool exists = Common.ExistsDbFile(Cofile.id, url);
                         if (exists && !IsCover)
                         {
-                            ShowMessage("已存在：" + url);
+                            CollectMessages.Show(RichBox, "已存在：" + url);
                             continue;
                         }
                         string page = File.ReadAllText(folder + row["filename"].ToString(), Encoding.UTF8);
@@ -110,26 +108,25 @@ namespace QuareNor.Co.BLL
                             DbHelper.ExecuteSql(Common.GetDbInfo(), sql);
                         }
                         FileCount++;
-                        ShowMessage("已入库：" + url);
+                        CollectMessages.Show(RichBox, "已入库：" + url);
                     }
                     catch (Exception ex)
                     {
-                        ShowError("入库出错：" + url + "\n" + ex.Message);
+                        CollectMessages.Error(RichBox, "入库出错：" + url + "\n" + ex.Message);
                     }
                     Application.DoEvents();
                 }
-                ShowMessage("入库完成，共入库" + FileCount + "个文件！");
+                CollectMessages.Show(RichBox, "入库完成，共入库" + FileCount + "个文件！");
             }
             catch (Exception ex)
             {
-                ShowError("入库出错：" + ex.Message);
+                CollectMessages.Error(RichBox, "入库出错：" + ex.Message);
             }
             finally
             {
                 IsToSystemDataBase = true;
             }
         }
-
         #endregion
 
         #region 入当前库
@@ -167,18 +164,17 @@ namespace QuareNor.Co.BLL
                     FileCount++;
                     Application.DoEvents();
                 }
-                ShowMessage("入库完成，共入库" + FileCount + "个文件！");
+                CollectMessages.Show(RichBox, "入库完成，共入库" + FileCount + "个文件！");
             }
             catch (Exception ex)
             {
-                ShowError("入库出错：" + dbPath + "\n" + ex.Message);
+                CollectMessages.Error(RichBox, "入库出错：" + dbPath + "\n" + ex.Message);
             }
             finally
             {
                 IsToSystemDataBase = true;
             }
         }
-
         #endregion
 
         #region 私有方法
@@ -216,33 +212,6 @@ namespace QuareNor.Co.BLL
             }
             return value;
         }
-
-        /// <summary>
-        /// 显示信息
-        /// </summary>
-        /// <param name="text">信息</param>
-        private void ShowMessage(string text)
-        {
-            if (RichBox != null)
-            {
-                if (RichBox.TextLength > 0 && !RichBox.Text.EndsWith("\n"))
-                {
-                    RichBox.AppendText("\n");
-                }
-                RichBox.AppendText(text + "\n");
-            }
-        }
-
-        /// <summary>
-        /// 显示并记录错误
-        /// </summary>
-        /// <param name="text">错误信息</param>
-        private void ShowError(string text)
-        {
-            ShowMessage(text);
-            Common.LogWriteln(text, true);
-        }
-
         #endregion
     }
 }

@@ -71,11 +71,6 @@ namespace QuareNor.Co.BLL
             fileInnerCount = 0;
             try
             {
-                if (Cofile == null)
-                {
-                    ShowMessage("请先选择采集规则！");
-                    return;
-                }
                 encoding = Encoding.GetEncoding(Cofile.corsencode == null || Cofile.corsencode.Trim() == "" ? "gb2312" : Cofile.corsencode.Trim());
                 client = new CollectWebClient();
                 client.Timeout = Cofile.overtime > 0 ? Cofile.overtime : System.Threading.Timeout.Infinite;
@@ -85,7 +80,7 @@ namespace QuareNor.Co.BLL
                     //从粘贴板中采集，不下载
                     RequestStr = Cofile.url;
                     ResponseStr = Cofile.text;
-                    ShowMessage("正在采集…剪切板数据");
+                    CollectMessages.Show(RichBox, "正在采集…剪切板数据");
                     SaveFile(Cofile.url, Cofile.text);
                     FileCount++;
                 }
@@ -99,16 +94,16 @@ namespace QuareNor.Co.BLL
                         }
                         catch (Exception ex)
                         {
-                            ShowError(url, ex);
+                            CollectMessages.Error(RichBox, "采集出错：" + url + "\n" + ex.Message);
                         }
                         Application.DoEvents();
                     }
                 }
-                ShowMessage("采集完成，共采集" + FileCount + "个单页面，" + fileInnerCount + "个内页！");
+                CollectMessages.Show(RichBox, "采集完成，共采集" + FileCount + "个单页面，" + fileInnerCount + "个内页！");
             }
             catch (Exception ex)
             {
-                ShowError(Cofile == null ? "" : Cofile.url, ex);
+                CollectMessages.Error(RichBox, "采集出错：" + Cofile.url + "\n" + ex.Message);
             }
             finally
             {
@@ -132,16 +127,16 @@ namespace QuareNor.Co.BLL
             {
                 if (Common.ExistsCollectUrl(url))
                 {
-                    ShowMessage("已采集过，跳过：" + url);
+                    CollectMessages.Show(RichBox, "已采集过，跳过：" + url);
                     return;
                 }
-                ShowMessage("正在采集…" + url);
+                CollectMessages.Show(RichBox, "正在采集…" + url);
                 SaveFile(url, Download(url));
                 FileCount++;
                 return;
             }
 
-            ShowMessage("正在采集…" + url);
+            CollectMessages.Show(RichBox, "正在采集…" + url);
             List<string> links = Common.GetRegLink(Download(url), Cofile.startstr + "{value}" + Cofile.endstr, true);
             foreach (string link in links)
             {
@@ -154,23 +149,22 @@ namespace QuareNor.Co.BLL
                 {
                     if (Common.ExistsCollectUrl(absUrl))
                     {
-                        ShowMessage("已采集过，跳过：" + absUrl);
+                        CollectMessages.Show(RichBox, "已采集过，跳过：" + absUrl);
                     }
                     else
                     {
-                        ShowMessage("正在采集…" + absUrl);
+                        CollectMessages.Show(RichBox, "正在采集…" + absUrl);
                         SaveFile(absUrl, Download(absUrl));
                         fileInnerCount++;
                     }
                 }
                 catch (Exception ex)
                 {
-                    ShowError(absUrl, ex);
+                    CollectMessages.Error(RichBox, "采集出错：" + absUrl + "\n" + ex.Message);
                 }
                 Application.DoEvents();
             }
         }
-
         #endregion
 
         #region 私有方法
@@ -194,7 +188,7 @@ namespace QuareNor.Co.BLL
             if (!int.TryParse(Cofile.startcode, out start) || !int.TryParse(Cofile.endcode, out end))
             {
                 string msg = "网址中有通配符“*”，但未设置开始和结束数字，没有可采集的页面！";
-                ShowMessage(msg);
+                CollectMessages.Show(RichBox, msg);
                 Common.LogWriteln(url + "\n" + msg, true);
                 return urls;
             }
@@ -231,7 +225,7 @@ namespace QuareNor.Co.BLL
             }
             if (urls.Count == 0)
             {
-                ShowMessage("开始数字大于结束数字，没有可采集的页面！");
+                CollectMessages.Show(RichBox, "开始数字大于结束数字，没有可采集的页面！");
             }
             return urls;
         }
@@ -272,34 +266,6 @@ namespace QuareNor.Co.BLL
             File.WriteAllText(folder + filename, html, Encoding.UTF8);
             Common.AddCoFileSrc(Cofile.id.ToString(), filename, url);
         }
-
-        /// <summary>
-        /// 显示信息
-        /// </summary>
-        /// <param name="text">信息</param>
-        private void ShowMessage(string text)
-        {
-            if (RichBox != null)
-            {
-                if (RichBox.TextLength > 0 && !RichBox.Text.EndsWith("\n"))
-                {
-                    RichBox.AppendText("\n");
-                }
-                RichBox.AppendText(text + "\n");
-            }
-        }
-
-        /// <summary>
-        /// 显示并记录错误
-        /// </summary>
-        /// <param name="url">网址</param>
-        /// <param name="ex">异常</param>
-        private void ShowError(string url, Exception ex)
-        {
-            ShowMessage("采集出错：" + url + "\n" + ex.Message);
-            Common.LogWriteln(url + "\n" + ex.Message, true);
-        }
-
         #endregion
     }
 }

@@ -104,31 +104,30 @@ namespace QuareNor.Co.BLL
                         {
                             Common.UpdatePostFlag(row["fileid"].ToString(), filename, true);
                             postedFilesCount++;
-                            ShowMessage("已上载：" + filename);
+                            CollectMessages.Show(RichBox, "已上载：" + filename);
                         }
                         else
                         {
-                            ShowError("上载失败：" + filename + "\n" + body + "\n" + ResponseStr);
+                            CollectMessages.Error(RichBox, "上载失败：" + filename + "\n" + body + "\n" + ResponseStr);
                         }
                     }
                     catch (Exception ex)
                     {
-                        ShowError("上载出错：" + filename + "\n" + body + "\n" + ex.Message);
+                        CollectMessages.Error(RichBox, "上载出错：" + filename + "\n" + body + "\n" + ex.Message);
                     }
                     Application.DoEvents();
                 }
-                ShowMessage("上载完成，共上载" + postedFilesCount + "条数据！");
+                CollectMessages.Show(RichBox, "上载完成，共上载" + postedFilesCount + "条数据！");
             }
             catch (Exception ex)
             {
-                ShowError("上载出错：" + ex.Message);
+                CollectMessages.Error(RichBox, "上载出错：" + ex.Message);
             }
             finally
             {
                 IsPosted = true;
             }
         }
-
         #endregion
 
         #region 私有方法
@@ -208,33 +207,6 @@ namespace QuareNor.Co.BLL
         {
             return Encoding.GetEncoding(string.IsNullOrEmpty(name) || name.Trim() == "" ? "gb2312" : name.Trim());
         }
-
-        /// <summary>
-        /// 显示信息
-        /// </summary>
-        /// <param name="text">信息</param>
-        private void ShowMessage(string text)
-        {
-            if (RichBox != null)
-            {
-                if (RichBox.TextLength > 0 && !RichBox.Text.EndsWith("\n"))
-                {
-                    RichBox.AppendText("\n");
-                }
-                RichBox.AppendText(text + "\n");
-            }
-        }
-
-        /// <summary>
-        /// 显示并记录错误
-        /// </summary>
-        /// <param name="text">错误信息</param>
-        private void ShowError(string text)
-        {
-            ShowMessage(text);
-            Common.LogWriteln(text, true);
-        }
-
         #endregion
     }
 }
