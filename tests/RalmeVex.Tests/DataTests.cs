@@ -181,6 +181,22 @@ namespace RalmeVex.Tests
                     Assert.Equal(3, ((DataTable)grid.DataSource).Rows.Count);
                     Assert.Empty(Common.GetContentTable(Rule(form), 1).Rows);
                 }
+
+                string[] offered = null;
+                using (new Dialogs(d =>
+                {
+                    CheckedListBox list = TestApp.Get<CheckedListBox>(d, "cklFields");
+                    offered = list.Items.Cast<string>().ToArray();
+                    list.SetItemChecked(1, true);
+                    TestApp.Click(d, "btnOK_Click");
+                }))
+                {
+                    grid.Rows[0].Selected = true;
+                    TestApp.Click(form, "dataGridView1_Click");
+                    TestApp.Click(form, "btnShFake_Click");
+                }
+                Assert.Equal(new[] { "title", "content" }, offered);
+                Assert.Equal("查询到3条记录！", TestApp.Get<Label>(form, "lblShMsg").Text);
             }
         }
     }

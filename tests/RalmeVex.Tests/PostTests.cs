@@ -40,7 +40,14 @@ namespace RalmeVex.Tests
         public static void SetUpPost(FormMain form, Site site, string count, string answer = "发表成功")
         {
             DataTests.StoreRecords(form, site);
-            using (new Dialogs(d => { TestApp.Set(d, "Fields", null); ((FormTemplet)d).Content = "<p>$title$</p>$content$"; TestApp.Click(d, "btnOK_Click"); }))
+            using (new Dialogs(d =>
+            {
+                ((FormTemplet)d).Content = "<p></p>$content$";
+                TestApp.Get<TextBox>(d, "txtContent").SelectionStart = 3;
+                TestApp.Get<ListBox>(d, "litFields").SelectedIndex = 0;
+                TestApp.Click(d, "btnInsert_Click");
+                TestApp.Click(d, "btnOK_Click");
+            }))
             {
                 TestApp.Click(form, "btnCmsTemplet_Click");
             }

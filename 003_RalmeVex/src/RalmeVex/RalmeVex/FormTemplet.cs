@@ -32,10 +32,7 @@ namespace RalmeVex
             {
                 foreach (CoFields field in Fields)
                 {
-                    if (field != null && !string.IsNullOrEmpty(field.fieldname))
-                    {
-                        litFields.Items.Add(field.fieldname);
-                    }
+                    litFields.Items.Add(field.fieldname);
                 }
             }
         }
