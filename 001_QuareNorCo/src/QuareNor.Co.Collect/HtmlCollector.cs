@@ -125,14 +125,10 @@ namespace QuareNor.Co.BLL
             bool isList = Cofile.startstr != "" || Cofile.endstr != "";
             if (!isList)
             {
-                if (Common.ExistsCollectUrl(url))
+                if (CollectNew(url))
                 {
-                    CollectMessages.Show(RichBox, "已采集过，跳过：" + url);
-                    return;
+                    FileCount++;
                 }
-                CollectMessages.Show(RichBox, "正在采集…" + url);
-                SaveFile(url, Download(url));
-                FileCount++;
                 return;
             }
 
@@ -147,14 +143,8 @@ namespace QuareNor.Co.BLL
                 string absUrl = Common.GetMapSrc(link, url);
                 try
                 {
-                    if (Common.ExistsCollectUrl(absUrl))
+                    if (CollectNew(absUrl))
                     {
-                        CollectMessages.Show(RichBox, "已采集过，跳过：" + absUrl);
-                    }
-                    else
-                    {
-                        CollectMessages.Show(RichBox, "正在采集…" + absUrl);
-                        SaveFile(absUrl, Download(absUrl));
                         fileInnerCount++;
                     }
                 }
@@ -164,6 +154,23 @@ namespace QuareNor.Co.BLL
                 }
                 Application.DoEvents();
             }
+        }
+
+        /// <summary>
+        /// 下载并保存未采集过的页面
+        /// </summary>
+        /// <param name="url">网址</param>
+        /// <returns>是否采集了该页面</returns>
+        private bool CollectNew(string url)
+        {
+            if (Common.ExistsCollectUrl(url))
+            {
+                CollectMessages.Show(RichBox, "已采集过，跳过：" + url);
+                return false;
+            }
+            CollectMessages.Show(RichBox, "正在采集…" + url);
+            SaveFile(url, Download(url));
+            return true;
         }
         #endregion
 

@@ -45,10 +45,6 @@ namespace QuareNor.Co.BLL
         /// <returns>注册码，没有则为空</returns>
         public string Get()
         {
-            if (!IniFiles.Exist(IniPath))
-            {
-                return "";
-            }
             return IniFiles.ReadValue(IniPath, Section, "Pass");
         }
 
@@ -83,7 +79,6 @@ namespace QuareNor.Co.BLL
             {
                 return false;
             }
-            InitIni();
             IniFiles.WriteValue(IniPath, Section, "Pass", pass.Trim());
             return true;
         }

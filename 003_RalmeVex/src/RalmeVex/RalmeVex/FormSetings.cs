@@ -14,7 +14,6 @@ namespace RalmeVex
         /// </summary>
         public CoConfig config = null;
 
-        private CoConfig cfg = null;
         private List<CoProperty> listCoProperty = new List<CoProperty>();
         private bool loading = false;
 
@@ -28,7 +27,7 @@ namespace RalmeVex
             loading = true;
             try
             {
-                cfg = Common.GetConfig();
+                CoConfig cfg = Common.GetConfig();
                 if (cfg == null)
                 {
                     cfg = new CoConfig();
