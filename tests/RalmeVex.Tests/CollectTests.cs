@@ -83,11 +83,16 @@ namespace RalmeVex.Tests
             {
                 TestApp.AddRule(form, "http://127.0.0.1:1/clip.htm", "剪切板");
                 TestApp.Get<CheckBox>(form, "cbxShClipboard").Checked = true;
-                Clipboard.SetText("<h1>Clipboard title</h1>");
+                DataObject data = new DataObject();
+                data.SetData(DataFormats.Text, "<h1>Clipboard title</h1>");
+                data.SetData(DataFormats.Html, "<h1>Clipboard title</h1>");
+                Clipboard.SetDataObject(data);
                 TestApp.Click(form, "cbxShLookClipboard_Click");
                 Assert.Equal("<h1>Clipboard title</h1>", TestApp.Get<RichTextBox>(form, "richTextBox1").Text);
                 Assert.Equal(1, Collect(form).FileCount);
                 Assert.Equal(new[] { "http://127.0.0.1:1/clip.htm" }, Collected());
+                string folder = TestApp.Dir + "/Data/Default/" + Common.GetCoPropertys()[0].rndcode;
+                Assert.Contains("<h1>Clipboard title</h1>", File.ReadAllText(Directory.GetFiles(folder).Single()));
 
                 Clipboard.Clear();
                 Collect(form);

@@ -2161,7 +2161,7 @@ namespace RalmeVex
                 //从粘贴板中采集数据
                 if (cbxShClipboard.Checked)
                 {
-                    if (Clipboard.ContainsText(TextDataFormat.Html))
+                    if (Clipboard.ContainsText(TextDataFormat.Html) && Clipboard.GetData("Html Format") is System.IO.MemoryStream)
                     {
                         System.IO.MemoryStream ms = Clipboard.GetData("Html Format") as System.IO.MemoryStream;
                         ms.Position = 0;
@@ -2218,7 +2218,7 @@ namespace RalmeVex
 
         private void cbxShLookClipboard_Click(object sender, EventArgs e)
         {
-            if (Clipboard.ContainsText(TextDataFormat.Html))
+            if (Clipboard.ContainsText(TextDataFormat.Html) && Clipboard.GetData("Html Format") is System.IO.MemoryStream)
             {
                 System.IO.MemoryStream ms = Clipboard.GetData("Html Format") as System.IO.MemoryStream;
                 ms.Position = 0;
