@@ -10,6 +10,13 @@ namespace RalmeVex
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+            {
+                if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                {
+                    Application.Exit();
+                }
+            };
             Application.Run(new FormMain());
         }
     }
