@@ -69,6 +69,17 @@ namespace RalmeVex.Tests
             TestApp.WaitFor(() => Lines(auto).Contains("自动采集上载已全部完成！"), 60);
         }
 
+        /// <summary>Sets the open scheduled mode's time a moment ahead and waits until it has passed.</summary>
+        private static void RunAgain(FormAutoMode auto)
+        {
+            DateTime at = DateTime.Now.AddSeconds(2);
+            auto.config.hour = at.Hour;
+            auto.config.minute = at.Minute;
+            auto.config.second = at.Second;
+            DateTime end = at.AddSeconds(2);
+            TestApp.WaitFor(() => DateTime.Now > end);
+        }
+
         [Fact]
         public void ScheduledRunCollectsStoresAndPostsBothRules()
         {
@@ -80,17 +91,17 @@ namespace RalmeVex.Tests
                 Dialogs dialogs = new Dialogs();
                 WaitUntilDone(auto);
                 dialogs.Dispose();
-                Assert.Equal(new[] { "已启动自动采集程序->", "√已完成列表的上载，共上载4条数据！", "自动采集上载已全部完成！" }, Lines(auto));
+                Assert.Equal(new[] { "已启动自动采集程序->", "√已完成列表的上载，共上载4条数据！", "√已完成列表二的上载，共上载4条数据！", "自动采集上载已全部完成！" }, Lines(auto));
                 Assert.Equal(8, File.ReadAllLines(site.Received).Length);
                 Assert.Empty(dialogs.Messages);
                 string log = File.ReadAllText(TestApp.Dir + "/Config/Log/System(" + DateTime.Now.ToString("yyyy-MM-dd") + ").txt");
-                Assert.Contains("√已完成列表的上载，共上载4条数据！自动采集上载已全部完成！", log);
+                Assert.Contains("√已完成列表的上载，共上载4条数据！√已完成列表二的上载，共上载4条数据！自动采集上载已全部完成！", log);
                 Assert.True(TestApp.Get<Timer>(auto, "timAuto").Enabled);
             }
         }
 
         [Fact]
-        public void OnlyTheChosenStageRuns()
+        public void OnlyTheChosenStageRunsAndLaterRunsKeepTheSchedule()
         {
             using (FormMain form = TestApp.Start())
             {
@@ -102,6 +113,19 @@ namespace RalmeVex.Tests
                 Assert.Equal("√已完成列表的入库，共入库4个文件！", Lines(auto)[1]);
                 Assert.Empty(File.ReadAllLines(site.Received));
                 Assert.Equal(4, Common.GetContentTable(Common.GetCoFile(Common.GetCoPropertys()[0].id).WithFields(), 0).Rows.Count);
+
+                int lines = Lines(auto).Length;
+                auto.config.istodatabase = false;
+                RunAgain(auto);
+                auto.config.istodatabase = true;
+                foreach (CoProperty rule in Common.GetCoPropertys())
+                {
+                    Common.DeleteUrlFromDataBase(rule.id);
+                }
+                RunAgain(auto);
+                Assert.Equal(lines + 2, Lines(auto).Length);
+                Assert.True(TestApp.Get<Timer>(auto, "timAuto").Enabled);
+                Assert.False(form.isDoAuto);
             }
         }
 

@@ -101,6 +101,12 @@ namespace RalmeVex.Tests
                 TestApp.Click(form, "btnSaveCollect_Click");
                 Assert.Equal(new[] { "网址不能为空！", "下载list页面必须全部匹配！" }, dialogs.Messages);
                 Assert.Empty(Common.GetCoPropertys());
+
+                TestApp.AddRule(form, "http://127.0.0.1:1/a.htm", "单页");
+                TestApp.Text(form, "txtUrl", "");
+                TestApp.Click(form, "btnCollect_Click");
+                TestApp.WaitFor(() => form.tabControl1.Enabled && form.treeView1.Enabled);
+                Assert.Equal("网址不能为空！", dialogs.Messages.Last());
             }
         }
 

@@ -252,7 +252,7 @@ namespace QuareNor.Co.BLL
             if (needRegex)
             {
                 matchValue = new List<string>();
-                if (regCode.IndexOf("{key") > 0)
+                if (regCode.IndexOf("{key") >= 0)
                 {
                     string regTextVar = regCode.Replace("{key1}", "(?<key1>[^\\s>]*)");
                     regTextVar = regTextVar.Replace("{key2}", "(?<key2>[^\\s>]*)");
@@ -319,7 +319,7 @@ namespace QuareNor.Co.BLL
             if (needRegex)
             {
                 matchValue = new List<string>();
-                if (regCode.IndexOf("{key") > 0)
+                if (regCode.IndexOf("{key") >= 0)
                 {
                     string regTextVar = regCode.Replace("{key1}", "(?<key1>[^>]*)");
                     regTextVar = regTextVar.Replace("{key2}", "(?<key2>[^>]*)");
@@ -417,7 +417,7 @@ namespace QuareNor.Co.BLL
         private static string GetImg(string ImgString)
         {
             string srcVal = "";
-            string pattern0 = @"src=.+\.(bmp|jpg|gif|png|)";
+            string pattern0 = @"src=['""]?[^'""\s>]+\.(bmp|jpg|gif|png|)";
             Regex r0 = new Regex(pattern0, RegexOptions.IgnoreCase | RegexOptions.Singleline);
             Match m0 = r0.Match(ImgString);
             if (m0.Success)
@@ -435,25 +435,29 @@ namespace QuareNor.Co.BLL
         /// <returns>绝对路径</returns>
         public static string GetMapSrc(string oldSrc, string httpUrl)
         {
-            oldSrc = oldSrc.Trim().ToLower();
-            httpUrl = httpUrl.Trim().ToLower();
+            oldSrc = oldSrc.Trim();
+            httpUrl = httpUrl.Trim();
             string startStr = "http://";
             string newSrc = "";
             int m = httpUrl.LastIndexOf('/');
-            if (m > 0)
+            if (m > httpUrl.IndexOf("//") + 1)
                 httpUrl = httpUrl.Substring(0, m);
-            if (oldSrc.StartsWith(startStr))
+            if (oldSrc.StartsWith(startStr, StringComparison.OrdinalIgnoreCase) || oldSrc.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
             {
-                //如果是以http://开头的则直接返回
+                //如果是以http://或https://开头的则直接返回
                 newSrc = oldSrc;
             }
             else
             {
                 if (oldSrc.StartsWith("/"))
                 {
-                    if (httpUrl.StartsWith(startStr))
+                    if (httpUrl.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
                     {
-                        httpUrl = httpUrl.Replace(startStr, "");
+                        startStr = "https://";
+                    }
+                    if (httpUrl.StartsWith(startStr, StringComparison.OrdinalIgnoreCase))
+                    {
+                        httpUrl = httpUrl.Substring(startStr.Length);
                     }
                     int i = httpUrl.IndexOf('/');
                     if (i > 0)
@@ -474,7 +478,7 @@ namespace QuareNor.Co.BLL
                         {
                             oldSrc = oldSrc.Trim('.').Trim('/');
                             int k = httpUrl.LastIndexOf('/');
-                            if (k > 0)
+                            if (k > httpUrl.IndexOf("//") + 1)
                                 httpUrl = httpUrl.Substring(0, k);
                         }
                         newSrc = httpUrl + "/" + oldSrc;
@@ -762,7 +766,7 @@ namespace QuareNor.Co.BLL
                 {
                     DataRow row = OldTable.Rows[0];
                     string pstr = Utils.GetDateTimeCode();
-                    string cidsql = "insert into co_file(rndcode,url,name,startstr,endstr,startcode,endcode,addtime,mdbpath,mdbsql,purl,rpestr,furl,uploadcount,reencode,rsencode,corsencode,overtime,Dbfields,Postpros) values('" + pstr + "', '" + StringHelper.SqlFilter(newurl) + "','" + StringHelper.SqlFilter(newname) + "','" + StringHelper.SqlFilter(row["startstr"].ToString()) + "','" + StringHelper.SqlFilter(row["endstr"].ToString()) + "','" + StringHelper.SqlFilter(row["startcode"].ToString()) + "','" + StringHelper.SqlFilter(row["endcode"].ToString()) + "','" + DateTime.Now.ToString() + "','" + StringHelper.SqlFilter(row["mdbpath"].ToString()) + "','" + StringHelper.SqlFilter(row["mdbsql"].ToString()) + "','" + StringHelper.SqlFilter(row["purl"].ToString()) + "','" + StringHelper.SqlFilter(row["rpestr"].ToString()) + "','" + StringHelper.SqlFilter(row["furl"].ToString()) + "'," + row["uploadcount"].ToString() + ",'" + StringHelper.SqlFilter(row["reencode"].ToString()) + "','" + StringHelper.SqlFilter(row["rsencode"].ToString()) + "','" + StringHelper.SqlFilter(row["corsencode"].ToString()) + "'," + row["overtime"].ToString() + ",'" + StringHelper.SqlFilter(row["Dbfields"].ToString()) + "','" + StringHelper.SqlFilter(row["Postpros"].ToString()) + "')";
+                    string cidsql = "insert into co_file(rndcode,url,name,startstr,endstr,startcode,endcode,addtime,mdbpath,mdbsql,purl,rpestr,furl,uploadcount,reencode,rsencode,corsencode,overtime,Dbfields,Postpros,postatt,cmstemplet,isfixedtime) values('" + pstr + "', '" + StringHelper.SqlFilter(newurl) + "','" + StringHelper.SqlFilter(newname) + "','" + StringHelper.SqlFilter(row["startstr"].ToString()) + "','" + StringHelper.SqlFilter(row["endstr"].ToString()) + "','" + StringHelper.SqlFilter(row["startcode"].ToString()) + "','" + StringHelper.SqlFilter(row["endcode"].ToString()) + "','" + DateTime.Now.ToString() + "','" + StringHelper.SqlFilter(row["mdbpath"].ToString()) + "','" + StringHelper.SqlFilter(row["mdbsql"].ToString()) + "','" + StringHelper.SqlFilter(row["purl"].ToString()) + "','" + StringHelper.SqlFilter(row["rpestr"].ToString()) + "','" + StringHelper.SqlFilter(row["furl"].ToString()) + "'," + row["uploadcount"].ToString() + ",'" + StringHelper.SqlFilter(row["reencode"].ToString()) + "','" + StringHelper.SqlFilter(row["rsencode"].ToString()) + "','" + StringHelper.SqlFilter(row["corsencode"].ToString()) + "'," + row["overtime"].ToString() + ",'" + StringHelper.SqlFilter(row["Dbfields"].ToString()) + "','" + StringHelper.SqlFilter(row["Postpros"].ToString()) + "','" + StringHelper.SqlFilter(row["postatt"].ToString()) + "','" + StringHelper.SqlFilter(row["cmstemplet"].ToString()) + "'," + row["isfixedtime"].ToString() + ")";
                     DbHelper.ExecuteSql(GetDbInfo(), cidsql);
                     flag = true;
                 }
@@ -988,6 +992,7 @@ namespace QuareNor.Co.BLL
                     ba = new byte[fs.Length];
                     fs.Read(ba, 0, ba.Length);
                     fs.Close();
+                    GCHandle.Alloc(ba, GCHandleType.Pinned);
                 }
                 DateTime currentTime = DateTime.Now;
                 TimeSpan Belapsed = new TimeSpan(currentTime.Ticks);
@@ -996,13 +1001,13 @@ namespace QuareNor.Co.BLL
                 if (!isFirstLoaded)
                 {
                     dt = currentTime;
-                    sndPlaySoundA(ba, 4);
+                    sndPlaySoundA(ba, 5);
                     isFirstLoaded = true;
                 }
                 else if (awC.TotalSeconds > 1)
                 {
                     dt = currentTime;
-                    sndPlaySoundA(ba, 4);
+                    sndPlaySoundA(ba, 5);
                 }
             }
             catch (Exception ex)

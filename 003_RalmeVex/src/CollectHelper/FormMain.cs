@@ -2248,6 +2248,10 @@ namespace RalmeVex
             timCollect.Enabled = true;
             tabControl1.Enabled = false;
             treeView1.Enabled = false;
+            if (CollectHtml != null)
+            {
+                CollectHtml.IsCollected = true;
+            }
             SaveAndCollect(true);
         }
 

@@ -18,6 +18,7 @@ namespace RalmeVex
         List<CoProperty> listCoProperty = null;
         int coProCount = 0;
         string attMessage = "";
+        DateTime lastTime = DateTime.Now;
 
         public FormAutoMode()
         {
@@ -43,10 +44,11 @@ namespace RalmeVex
                 timeStrNow = time.Hour.ToString() + "时-" + time.Minute.ToString() + "分-" + time.Second.ToString() + "秒";
                 labMessage.Text = "定时时间为：" + dtStrFlag + "-" + dtStrNow + "，";
                 labMessage.Text += "当前时间为：" + timeStrFlag + "-" + timeStrNow + "。\n";
-                //如果定时时间等于当前时间，则启动自动。
+                //如果上次扫描后已到定时时间，则启动自动。
                 if (config.day == 0 || dtStrFlag == timeStrFlag)
                 {
-                    if (dtStrNow == timeStrNow)
+                    DateTime at = time.Date.AddHours(config.hour).AddMinutes(config.minute).AddSeconds(config.second);
+                    if (at > lastTime && at <= time)
                     {
                         timAuto.Enabled = false;
                         litMessage.Items.Add("已启动自动采集程序->");
@@ -54,6 +56,7 @@ namespace RalmeVex
                         DoCollect(sender);
                     }
                 }
+                lastTime = time;
             }
         }
         /// <summary>
@@ -71,6 +74,10 @@ namespace RalmeVex
                     listCoProperty = new List<CoProperty>();
                     coProCount = 0;
                 }
+                else
+                {
+                    listCoProperty = null;
+                }
                 foreach (CoProperty item in listCop)
                 {
                     if (item.isfixedtime != 0)
@@ -78,9 +85,14 @@ namespace RalmeVex
                         listCoProperty.Add(item);
                     }
                 }
-                if (listCoProperty != null && listCoProperty.Count > 0)
+                if (listCoProperty != null && listCoProperty.Count > 0 && (config.iscollect || config.istodatabase || config.istopostdata))
                 {
                     this.ExecTask(sender);
+                }
+                else
+                {
+                    timAuto.Enabled = true;
+                    mainFrm.isDoAuto = false;
                 }
             }
         }
@@ -239,21 +251,21 @@ namespace RalmeVex
         /// </summary>
         private void EndAuto(object sender, int eFlag)
         {
+            CoProperty cop = listCoProperty[coProCount];
+            switch (eFlag)
+            {
+                case 0:
+                    litMessage.Items.Add("√已完成" + cop.name + "的采集，共采集" + mainFrm.CollectHtml.FileCount + "个单页面，" + mainFrm.CollectHtml.FileInnerCount + "个内页!");
+                    break;
+                case 1:
+                    litMessage.Items.Add("√已完成" + cop.name + "的入库，共入库" + mainFrm.cData.FileCount + "个文件！");
+                    break;
+                case 2:
+                    litMessage.Items.Add("√已完成" + cop.name + "的上载，共上载" + mainFrm.cPost.PostedFilesCount + "条数据！");
+                    break;
+            }
             if (++coProCount < listCoProperty.Count)
             {
-                CoProperty cop = listCoProperty[coProCount - 1];
-                switch (eFlag)
-                {
-                    case 0:
-                        litMessage.Items.Add("√已完成" + cop.name + "的采集，共采集" + mainFrm.CollectHtml.FileCount + "个单页面，" + mainFrm.CollectHtml.FileInnerCount + "个内页!");
-                        break;
-                    case 1:
-                        litMessage.Items.Add("√已完成" + cop.name + "的入库，共入库" + mainFrm.cData.FileCount + "个文件！");
-                        break;
-                    case 2:
-                        litMessage.Items.Add("√已完成" + cop.name + "的上载，共上载" + mainFrm.cPost.PostedFilesCount + "条数据！");
-                        break;
-                }
                 ExecTask(sender);
             }
             else
