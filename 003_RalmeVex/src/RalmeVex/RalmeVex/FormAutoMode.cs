@@ -45,10 +45,12 @@ namespace RalmeVex
                 labMessage.Text = "定时时间为：" + dtStrFlag + "-" + dtStrNow + "，";
                 labMessage.Text += "当前时间为：" + timeStrFlag + "-" + timeStrNow + "。\n";
                 //如果上次扫描后已到定时时间，则启动自动。
-                if (config.day == 0 || dtStrFlag == timeStrFlag)
+                DateTime at = time.Date.AddHours(config.hour).AddMinutes(config.minute).AddSeconds(config.second);
+                if (at > time)
+                    at = at.AddDays(-1);
+                if (config.day == 0 || dtStrFlag == GetWeekToString(at.DayOfWeek))
                 {
-                    DateTime at = time.Date.AddHours(config.hour).AddMinutes(config.minute).AddSeconds(config.second);
-                    if (at > lastTime && at <= time)
+                    if (at > lastTime)
                     {
                         timAuto.Enabled = false;
                         litMessage.Items.Add("已启动自动采集程序->");
