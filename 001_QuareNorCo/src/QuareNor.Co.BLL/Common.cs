@@ -229,7 +229,7 @@ namespace QuareNor.Co.BLL
             string regstr = @"(h|H)(r|R)(e|E)(f|F) *= *('|\"")?((\w|\\|\/|\.|:|-|_)+)[\S]*";
             foreach (Match m in Regex.Matches(HtmlCode, regstr))
             {
-                strOutput += m.Value.ToLower().Replace("href=", "").Trim() + "|";
+                strOutput += Regex.Replace(m.Value, "href=", "", RegexOptions.IgnoreCase).Trim() + "|";
             }
             return (strOutput);
         }
@@ -422,7 +422,7 @@ namespace QuareNor.Co.BLL
             Match m0 = r0.Match(ImgString);
             if (m0.Success)
             {
-                srcVal = m0.Value.Replace("src=", "").Trim('\'').Trim('"');
+                srcVal = Regex.Replace(m0.Value, "src=", "", RegexOptions.IgnoreCase).Trim('\'').Trim('"');
             }
             return (srcVal);
         }
@@ -1001,13 +1001,13 @@ namespace QuareNor.Co.BLL
                 if (!isFirstLoaded)
                 {
                     dt = currentTime;
-                    sndPlaySoundA(ba, 5);
+                    sndPlaySoundA(ba, SND_MEMORY | SND_ASYNC);
                     isFirstLoaded = true;
                 }
                 else if (awC.TotalSeconds > 1)
                 {
                     dt = currentTime;
-                    sndPlaySoundA(ba, 5);
+                    sndPlaySoundA(ba, SND_MEMORY | SND_ASYNC);
                 }
             }
             catch (Exception ex)
