@@ -81,6 +81,7 @@ namespace RalmeVex.Tests
             Assert.Equal("http://h/a1.htm", Common.GetMapSrc("a1.htm", "http://h"));
             Assert.Equal("http://h/a1.htm", Common.GetMapSrc("../a1.htm", "http://h/list.htm"));
             Assert.Equal("https://h/a1.htm", Common.GetMapSrc("/a1.htm", "https://h/list/1.htm"));
+            Assert.Equal("https://c/a1.htm", Common.GetMapSrc("//c/a1.htm", "https://h/list/1.htm"));
             Assert.Equal("https://c/a1.htm", Common.GetMapSrc("https://c/a1.htm", "http://h/list.htm"));
             Assert.Equal("http://h/L/Art/A1.htm", Common.GetMapSrc("Art/A1.htm", "http://h/L/list.htm"));
             Assert.Equal("a.jpg|", Common.GetImagesSrc("<img src=\"a.jpg\" alt=\"b.c\">"));

@@ -464,6 +464,9 @@ namespace QuareNor.Co.BLL
                         httpUrl = httpUrl.Substring(0, i);
                     //如果是以/开头的则加在本站后面
                     newSrc = startStr + httpUrl + oldSrc;
+                    //如果是以//开头的则沿用本页协议
+                    if (oldSrc.StartsWith("//"))
+                        newSrc = startStr + oldSrc.Substring(2);
                 }
                 else
                 {
