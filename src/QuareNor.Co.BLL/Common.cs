@@ -115,8 +115,8 @@ namespace QuareNor.Co.BLL
             {
                 // 打开连接取得EXECL表结构
                 connection.Open();
-                System.Data.DataTable dataTable1 = connection.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
-                tableName = dataTable1.Rows[0]["TABLE_NAME"].ToString();
+                System.Data.DataTable schemaTable = connection.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
+                tableName = schemaTable.Rows[0]["TABLE_NAME"].ToString();
             }
             catch (Exception ex)
             {
@@ -665,7 +665,6 @@ namespace QuareNor.Co.BLL
         /// <returns>数据表</returns>
         public static DataTable GetContentTable(CoFile Cofile, int postFlag)
         {
-            DbInfo dbInfo = GetDbInfo();
             DataTable table = new DataTable();
             if (Cofile != null)
             {
@@ -768,9 +767,9 @@ namespace QuareNor.Co.BLL
                 if (!ExistsFile(newurl))
                 {
                     DataRow row = OldTable.Rows[0];
-                    string pstr = Utils.GetDateTimeCode();
-                    string cidsql = "insert into co_file(rndcode,url,name,startstr,endstr,startcode,endcode,addtime,mdbpath,mdbsql,purl,rpestr,furl,uploadcount,reencode,rsencode,corsencode,overtime,Dbfields,Postpros,postatt,cmstemplet,isfixedtime) values('" + pstr + "', '" + StringHelper.SqlFilter(newurl) + "','" + StringHelper.SqlFilter(newname) + "','" + StringHelper.SqlFilter(row["startstr"].ToString()) + "','" + StringHelper.SqlFilter(row["endstr"].ToString()) + "','" + StringHelper.SqlFilter(row["startcode"].ToString()) + "','" + StringHelper.SqlFilter(row["endcode"].ToString()) + "','" + DateTime.Now.ToString() + "','" + StringHelper.SqlFilter(row["mdbpath"].ToString()) + "','" + StringHelper.SqlFilter(row["mdbsql"].ToString()) + "','" + StringHelper.SqlFilter(row["purl"].ToString()) + "','" + StringHelper.SqlFilter(row["rpestr"].ToString()) + "','" + StringHelper.SqlFilter(row["furl"].ToString()) + "'," + row["uploadcount"].ToString() + ",'" + StringHelper.SqlFilter(row["reencode"].ToString()) + "','" + StringHelper.SqlFilter(row["rsencode"].ToString()) + "','" + StringHelper.SqlFilter(row["corsencode"].ToString()) + "'," + row["overtime"].ToString() + ",'" + StringHelper.SqlFilter(row["Dbfields"].ToString()) + "','" + StringHelper.SqlFilter(row["Postpros"].ToString()) + "','" + StringHelper.SqlFilter(row["postatt"].ToString()) + "','" + StringHelper.SqlFilter(row["cmstemplet"].ToString()) + "'," + row["isfixedtime"].ToString() + ")";
-                    DbHelper.ExecuteSql(GetDbInfo(), cidsql);
+                    string rndcode = Utils.GetDateTimeCode();
+                    string sql = "insert into co_file(rndcode,url,name,startstr,endstr,startcode,endcode,addtime,mdbpath,mdbsql,purl,rpestr,furl,uploadcount,reencode,rsencode,corsencode,overtime,Dbfields,Postpros,postatt,cmstemplet,isfixedtime) values('" + rndcode + "', '" + StringHelper.SqlFilter(newurl) + "','" + StringHelper.SqlFilter(newname) + "','" + StringHelper.SqlFilter(row["startstr"].ToString()) + "','" + StringHelper.SqlFilter(row["endstr"].ToString()) + "','" + StringHelper.SqlFilter(row["startcode"].ToString()) + "','" + StringHelper.SqlFilter(row["endcode"].ToString()) + "','" + DateTime.Now.ToString() + "','" + StringHelper.SqlFilter(row["mdbpath"].ToString()) + "','" + StringHelper.SqlFilter(row["mdbsql"].ToString()) + "','" + StringHelper.SqlFilter(row["purl"].ToString()) + "','" + StringHelper.SqlFilter(row["rpestr"].ToString()) + "','" + StringHelper.SqlFilter(row["furl"].ToString()) + "'," + row["uploadcount"].ToString() + ",'" + StringHelper.SqlFilter(row["reencode"].ToString()) + "','" + StringHelper.SqlFilter(row["rsencode"].ToString()) + "','" + StringHelper.SqlFilter(row["corsencode"].ToString()) + "'," + row["overtime"].ToString() + ",'" + StringHelper.SqlFilter(row["Dbfields"].ToString()) + "','" + StringHelper.SqlFilter(row["Postpros"].ToString()) + "','" + StringHelper.SqlFilter(row["postatt"].ToString()) + "','" + StringHelper.SqlFilter(row["cmstemplet"].ToString()) + "'," + row["isfixedtime"].ToString() + ")";
+                    DbHelper.ExecuteSql(GetDbInfo(), sql);
                     flag = true;
                 }
             }
@@ -785,12 +784,12 @@ namespace QuareNor.Co.BLL
         {
             if (id != -1)
             {
-                string newurlstr = "delete from co_file where id=" + id;
-                DbHelper.ExecuteSql(GetDbInfo(), newurlstr);
-                newurlstr = "delete from co_content where fileid=" + id;
-                DbHelper.ExecuteSql(GetDbInfo(), newurlstr);
-                newurlstr = "delete from co_src where fileid=" + id;
-                DbHelper.ExecuteSql(GetDbInfo(), newurlstr);
+                string sql = "delete from co_file where id=" + id;
+                DbHelper.ExecuteSql(GetDbInfo(), sql);
+                sql = "delete from co_content where fileid=" + id;
+                DbHelper.ExecuteSql(GetDbInfo(), sql);
+                sql = "delete from co_src where fileid=" + id;
+                DbHelper.ExecuteSql(GetDbInfo(), sql);
             }
         }
 
@@ -802,10 +801,10 @@ namespace QuareNor.Co.BLL
         {
             if (id != -1)
             {
-                string newurlstr = "delete from co_content where fileid=" + id;
-                DbHelper.ExecuteSql(GetDbInfo(), newurlstr);
-                newurlstr = "delete from co_src where fileid=" + id;
-                DbHelper.ExecuteSql(GetDbInfo(), newurlstr);
+                string sql = "delete from co_content where fileid=" + id;
+                DbHelper.ExecuteSql(GetDbInfo(), sql);
+                sql = "delete from co_src where fileid=" + id;
+                DbHelper.ExecuteSql(GetDbInfo(), sql);
             }
         }
 
@@ -824,8 +823,8 @@ namespace QuareNor.Co.BLL
         /// <returns>影响行数</returns>
         public static int AddCoFile(CoFile file)
         {
-            string urlstr = "insert into co_file(rndcode,url,name,startstr,endstr,startcode,endcode,corsencode,addtime,postatt) values('" + StringHelper.SqlFilter(file.rndcode) + "', '" + StringHelper.SqlFilter(file.url) + "','" + StringHelper.SqlFilter(file.name) + "','" + StringHelper.SqlFilter(file.startstr) + "','" + StringHelper.SqlFilter(file.endstr) + "','" + StringHelper.SqlFilter(file.startcode) + "','" + StringHelper.SqlFilter(file.endcode) + "','" + StringHelper.SqlFilter(file.corsencode) + "','" + file.addtime + "','" + StringHelper.SqlFilter(file.postatt) + "')";
-            return DbHelper.ExecuteSql(GetDbInfo(), urlstr);
+            string sql = "insert into co_file(rndcode,url,name,startstr,endstr,startcode,endcode,corsencode,addtime,postatt) values('" + StringHelper.SqlFilter(file.rndcode) + "', '" + StringHelper.SqlFilter(file.url) + "','" + StringHelper.SqlFilter(file.name) + "','" + StringHelper.SqlFilter(file.startstr) + "','" + StringHelper.SqlFilter(file.endstr) + "','" + StringHelper.SqlFilter(file.startcode) + "','" + StringHelper.SqlFilter(file.endcode) + "','" + StringHelper.SqlFilter(file.corsencode) + "','" + file.addtime + "','" + StringHelper.SqlFilter(file.postatt) + "')";
+            return DbHelper.ExecuteSql(GetDbInfo(), sql);
         }
 
         /// <summary>
@@ -834,8 +833,8 @@ namespace QuareNor.Co.BLL
         /// <param name="file">采集存储的视图对象</param>
         public static void UpdateCoFile(CoFile file)
         {
-            string fidsql = "update co_file set url='" + StringHelper.SqlFilter(file.url) + "',name='" + StringHelper.SqlFilter(file.name) + "', startstr='" + StringHelper.SqlFilter(file.startstr) + "',endstr='" + StringHelper.SqlFilter(file.endstr) + "', startcode='" + StringHelper.SqlFilter(file.startcode) + "',endcode='" + StringHelper.SqlFilter(file.endcode) + "',mdbpath='" + StringHelper.SqlFilter(file.mdbpath) + "',mdbsql='" + StringHelper.SqlFilter(file.mdbsql) + "',purl='" + StringHelper.SqlFilter(file.purl) + "',rpestr='" + StringHelper.SqlFilter(file.rpestr) + "',furl='" + StringHelper.SqlFilter(file.furl) + "',uploadcount=" + file.uploadcount.ToString() + ",reencode='" + StringHelper.SqlFilter(file.reencode) + "',rsencode='" + StringHelper.SqlFilter(file.rsencode) + "',corsencode='" + StringHelper.SqlFilter(file.corsencode) + "',overtime=" + file.overtime.ToString() + ",postatt='" + StringHelper.SqlFilter(file.postatt) + "' where id=" + file.id.ToString();
-            DbHelper.ExecuteSql(GetDbInfo(), fidsql);
+            string sql = "update co_file set url='" + StringHelper.SqlFilter(file.url) + "',name='" + StringHelper.SqlFilter(file.name) + "', startstr='" + StringHelper.SqlFilter(file.startstr) + "',endstr='" + StringHelper.SqlFilter(file.endstr) + "', startcode='" + StringHelper.SqlFilter(file.startcode) + "',endcode='" + StringHelper.SqlFilter(file.endcode) + "',mdbpath='" + StringHelper.SqlFilter(file.mdbpath) + "',mdbsql='" + StringHelper.SqlFilter(file.mdbsql) + "',purl='" + StringHelper.SqlFilter(file.purl) + "',rpestr='" + StringHelper.SqlFilter(file.rpestr) + "',furl='" + StringHelper.SqlFilter(file.furl) + "',uploadcount=" + file.uploadcount.ToString() + ",reencode='" + StringHelper.SqlFilter(file.reencode) + "',rsencode='" + StringHelper.SqlFilter(file.rsencode) + "',corsencode='" + StringHelper.SqlFilter(file.corsencode) + "',overtime=" + file.overtime.ToString() + ",postatt='" + StringHelper.SqlFilter(file.postatt) + "' where id=" + file.id.ToString();
+            DbHelper.ExecuteSql(GetDbInfo(), sql);
         }
 
         /// <summary>
@@ -845,8 +844,8 @@ namespace QuareNor.Co.BLL
         /// <param name="isfixedtime">定时采集</param>
         public static void UpdateCoFile(int id, int isfixedtime)
         {
-            string urlstr = "update co_file set isfixedtime=" + isfixedtime + " where id=" + id;
-            DbHelper.ExecuteSql(GetDbInfo(), urlstr);
+            string sql = "update co_file set isfixedtime=" + isfixedtime + " where id=" + id;
+            DbHelper.ExecuteSql(GetDbInfo(), sql);
         }
 
         /// <summary>
@@ -856,8 +855,8 @@ namespace QuareNor.Co.BLL
         /// <param name="cmstemplet">标签</param>
         public static void UpdateCmsTemplet(int id, string cmstemplet)
         {
-            string fidsql = "update co_file set cmstemplet='" + StringHelper.SqlFilter(cmstemplet) + "' where id=" + id;
-            DbHelper.ExecuteSql(GetDbInfo(), fidsql);
+            string sql = "update co_file set cmstemplet='" + StringHelper.SqlFilter(cmstemplet) + "' where id=" + id;
+            DbHelper.ExecuteSql(GetDbInfo(), sql);
         }
 
         /// <summary>
@@ -866,9 +865,9 @@ namespace QuareNor.Co.BLL
         /// <param name="file">采集规则对象</param>
         public static void UpdateCoFileDbfields(CoFile file)
         {
-            string fidsql = @"update co_file set 
+            string sql = @"update co_file set 
                 Dbfields='" + StringHelper.SqlFilter(Utils.SerialiazeText(file.Dbfields, file.Dbfields.GetType())) + @"'" + " where id=" + file.id.ToString();
-            DbHelper.ExecuteSql(GetDbInfo(), fidsql);
+            DbHelper.ExecuteSql(GetDbInfo(), sql);
             DoEvents(100);
 
         }
@@ -879,9 +878,9 @@ namespace QuareNor.Co.BLL
         /// <param name="file">采集规则对象</param>
         public static void UpdateCoFilePostpros(CoFile file)
         {
-            string fidsql = @"update co_file set 
+            string sql = @"update co_file set 
                 Postpros='" + StringHelper.SqlFilter(Utils.SerialiazeText(file.Postpros, file.Postpros.GetType())) + @"'" + " where id=" + file.id.ToString();
-            DbHelper.ExecuteSql(GetDbInfo(), fidsql);
+            DbHelper.ExecuteSql(GetDbInfo(), sql);
             DoEvents(100);
         }
 
@@ -894,8 +893,8 @@ namespace QuareNor.Co.BLL
         public static void UpdatePostFlag(string fileid, string filename, bool posted)
         {
             string p = posted ? "1" : "0";
-            string newurlstr = "update co_content set posted=" + p + " where fileid=" + ToSqlId(fileid) + " and filename='" + StringHelper.SqlFilter(filename) + "'";
-            DbHelper.ExecuteSql(GetDbInfo(), newurlstr);
+            string sql = "update co_content set posted=" + p + " where fileid=" + ToSqlId(fileid) + " and filename='" + StringHelper.SqlFilter(filename) + "'";
+            DbHelper.ExecuteSql(GetDbInfo(), sql);
         }
 
         /// <summary>
@@ -909,8 +908,8 @@ namespace QuareNor.Co.BLL
         {
             if (content != "")
             {
-                string newurlstr = "update co_content set content='" + StringHelper.SqlFilter(content) + "' where fileid=" + ToSqlId(fileid) + " and [filename]='" + StringHelper.SqlFilter(filename) + "' and fieldname='" + StringHelper.SqlFilter(fieldname) + "'";
-                return DbHelper.ExecuteSql(GetDbInfo(), newurlstr) > 0;
+                string sql = "update co_content set content='" + StringHelper.SqlFilter(content) + "' where fileid=" + ToSqlId(fileid) + " and [filename]='" + StringHelper.SqlFilter(filename) + "' and fieldname='" + StringHelper.SqlFilter(fieldname) + "'";
+                return DbHelper.ExecuteSql(GetDbInfo(), sql) > 0;
             }
             else
             {
@@ -925,8 +924,8 @@ namespace QuareNor.Co.BLL
         /// <param name="filename">采集页面</param>
         public static void DeleteContent(string fileid, string filename)
         {
-            string newurlstr = "delete from co_content where fileid=" + ToSqlId(fileid) + " and filename='" + StringHelper.SqlFilter(filename) + "'";
-            DbHelper.ExecuteSql(GetDbInfo(), newurlstr);
+            string sql = "delete from co_content where fileid=" + ToSqlId(fileid) + " and filename='" + StringHelper.SqlFilter(filename) + "'";
+            DbHelper.ExecuteSql(GetDbInfo(), sql);
         }
 
         /// <summary>
@@ -937,8 +936,8 @@ namespace QuareNor.Co.BLL
         /// <param name="httpUrl">网址</param>
         public static void AddCoFileSrc(string fileid, string filename, string httpUrl)
         {
-            string newurlstr = "insert into co_src(fileid,filename,filesrc) values (" + ToSqlId(fileid) + ",'" + StringHelper.SqlFilter(filename) + "','" + StringHelper.SqlFilter(httpUrl) + "')";
-            DbHelper.ExecuteSql(GetDbInfo(), newurlstr);
+            string sql = "insert into co_src(fileid,filename,filesrc) values (" + ToSqlId(fileid) + ",'" + StringHelper.SqlFilter(filename) + "','" + StringHelper.SqlFilter(httpUrl) + "')";
+            DbHelper.ExecuteSql(GetDbInfo(), sql);
         }
 
         /// <summary>
@@ -976,8 +975,8 @@ namespace QuareNor.Co.BLL
 
         #region 播放声音
 
-        private static byte[] ba = null;
-        static DateTime dt = DateTime.Now;
+        private static byte[] soundBytes = null;
+        static DateTime lastPlayTime = DateTime.Now;
         /// <summary>
         /// 判断是否启动声音
         /// </summary>
@@ -989,28 +988,28 @@ namespace QuareNor.Co.BLL
         {
             try
             {
-                if (ba == null)
+                if (soundBytes == null)
                 {
                     FileStream fs = new FileStream(CollectForlder + "\\sound.wav", FileMode.Open);
-                    ba = new byte[fs.Length];
-                    fs.Read(ba, 0, ba.Length);
+                    soundBytes = new byte[fs.Length];
+                    fs.Read(soundBytes, 0, soundBytes.Length);
                     fs.Close();
-                    GCHandle.Alloc(ba, GCHandleType.Pinned);
+                    GCHandle.Alloc(soundBytes, GCHandleType.Pinned);
                 }
                 DateTime currentTime = DateTime.Now;
-                TimeSpan Belapsed = new TimeSpan(currentTime.Ticks);
-                TimeSpan Celapsed = new TimeSpan(dt.Ticks);
-                TimeSpan awC = Belapsed.Subtract(Celapsed).Duration();
+                TimeSpan currentSpan = new TimeSpan(currentTime.Ticks);
+                TimeSpan lastSpan = new TimeSpan(lastPlayTime.Ticks);
+                TimeSpan elapsed = currentSpan.Subtract(lastSpan).Duration();
                 if (!isFirstLoaded)
                 {
-                    dt = currentTime;
-                    sndPlaySoundA(ba, SND_MEMORY | SND_ASYNC);
+                    lastPlayTime = currentTime;
+                    sndPlaySoundA(soundBytes, SND_MEMORY | SND_ASYNC);
                     isFirstLoaded = true;
                 }
-                else if (awC.TotalSeconds > 1)
+                else if (elapsed.TotalSeconds > 1)
                 {
-                    dt = currentTime;
-                    sndPlaySoundA(ba, SND_MEMORY | SND_ASYNC);
+                    lastPlayTime = currentTime;
+                    sndPlaySoundA(soundBytes, SND_MEMORY | SND_ASYNC);
                 }
             }
             catch (Exception ex)

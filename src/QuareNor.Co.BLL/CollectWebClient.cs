@@ -25,13 +25,13 @@ namespace QuareNor.Co.BLL
             WebRequest request = base.GetWebRequest(address);
             if (request is HttpWebRequest)
             {
-                HttpWebRequest request2 = request as HttpWebRequest;
+                HttpWebRequest httpRequest = request as HttpWebRequest;
                 if (cookieContainer != null)
                 {
-                    request2.CookieContainer = cookieContainer;
+                    httpRequest.CookieContainer = cookieContainer;
                 }
                 if (Timeout > 0)
-                    request2.Timeout = Timeout;
+                    httpRequest.Timeout = Timeout;
             }
             return request;
 

@@ -18,7 +18,7 @@ namespace QuareNor.Co.BLL
         public static string ReadValue(string IniFilePath, string Section, string Key)
         {
             System.Text.StringBuilder temp = new System.Text.StringBuilder(500);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 500, IniFilePath);
+            GetPrivateProfileString(Section, Key, "", temp, 500, IniFilePath);
             return temp.ToString();
         }
         public static bool Exist(string IniFilePath)
