@@ -1565,9 +1565,9 @@ namespace RalmeVex
             string[] dirPaths = Directory.GetDirectories(Common.DataPath);
             foreach (string dirPath in dirPaths)
             {
-                string flag = dirPath.Substring(dirPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
+                string tempName = dirPath.Substring(dirPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                 ToolStripMenuItem toolSubItem = new ToolStripMenuItem();
-                toolSubItem.Text = flag;
+                toolSubItem.Text = tempName;
                 toolSubItem.Click += new EventHandler(toolSubItem_Click);
 
                 MenuItemFileOpen.DropDownItems.Add(toolSubItem);
@@ -1847,7 +1847,7 @@ namespace RalmeVex
                     {
                         Directory.CreateDirectory(coll);
 
-                        Utils.BackupFile(Common.CollectForlder + "\\db.bak",coll + "\\" + Common.DbName,true);
+                        Utils.BackupFile(Common.DbBakPath,coll + "\\" + Common.DbName,true);
 
                         Form1_Load(sender, new EventArgs());
                     }
@@ -1884,9 +1884,8 @@ namespace RalmeVex
                         if (coFieldsCollection != null && coFieldsCollection.Count > 0)
                         {
                             listDbBox.Items.Clear();
-                            foreach(object o in coFieldsCollection)
+                            foreach (CoFields coFields in coFieldsCollection)
                             {
-                                CoFields coFields = (CoFields)o;
                                 listDbBox.Items.Add(coFields);
                             }
                             listDbBox.SelectedIndex = 0;
@@ -1908,9 +1907,8 @@ namespace RalmeVex
                         if (coFieldsCollection != null && coFieldsCollection.Count > 0)
                         {
                             cbxPoField.Items.Clear();
-                            foreach (object o in coFieldsCollection)
+                            foreach (CoFields coFields in coFieldsCollection)
                             {
-                                CoFields coFields = (CoFields)o;
                                 cbxPoField.Items.Add(coFields.fieldname);
                             }
                             cbxPoField.Items.Add("addtime");
@@ -2317,7 +2315,6 @@ namespace RalmeVex
         {
             if (this.IsSelectItem())
             {
-                string old = listDbBox.SelectedItem.ToString();
                 string fieldvalue = txtDbField.Text.Trim();
                 string startstr = txtDbStartStr.Text.Trim();
                 string endstr = txtDbEndStr.Text.Trim();
@@ -2382,16 +2379,15 @@ namespace RalmeVex
                 if (Cofile != null)
                 {
                     CoFieldsCollection coFieldsCollection = new CoFieldsCollection();
-                    foreach (Object o in listDbBox.Items)
+                    foreach (CoFields coFields in listDbBox.Items)
                     {
-                        coFieldsCollection.Add((CoFields)o);
+                        coFieldsCollection.Add(coFields);
                     }
                     Cofile.Dbfields = coFieldsCollection;
                     if (coFieldsCollection != null && coFieldsCollection.Count > 0)
                     {
-                        foreach (Object o in coFieldsCollection)
+                        foreach (CoFields cf in coFieldsCollection)
                         {
-                            CoFields cf = (CoFields)o;
                             cbxPoField.Items.Add(cf.fieldname);
                         }
                         cbxPoField.Items.Add("addtime");
@@ -2532,8 +2528,6 @@ namespace RalmeVex
                     string cbxValue;
                     if (rbtnTemplet.Checked)
                     {
-                        cbxValue = cbxPoField.Text.Trim();
-
                         nv.Name = paramItem;
                         nv.Value = cmstemplet;
                     }
@@ -2665,13 +2659,13 @@ namespace RalmeVex
         {
             cbxPoAddForm.Items.Clear();
             litNameValues.Clear();
-            int cc = litPoForm.Items.Count;
+            int formCount = litPoForm.Items.Count;
             foreach (HtmlElement hf in webBrowser1.Document.Forms)
             {
                 if (hf != null)
                 {
-                    HtmlElementCollection ik = hf.All;
-                    foreach (HtmlElement ht in ik)
+                    HtmlElementCollection elements = hf.All;
+                    foreach (HtmlElement ht in elements)
                     {
                         string tag = ht.TagName.ToUpper();
                         if (tag == "INPUT" || tag == "TEXTAREA" || tag == "SELECT")
@@ -2679,7 +2673,7 @@ namespace RalmeVex
                             NameAndValue nv = new NameAndValue(ht.Name, ht.GetAttribute("value"));
                             litNameValues.Add(nv);
                             cbxPoAddForm.Items.Add(nv.Name);
-                            if (cc == 0)
+                            if (formCount == 0)
                             {
                                 litPoForm.Items.Add(nv);
                             }
@@ -2940,10 +2934,9 @@ namespace RalmeVex
                 string[] files = Directory.GetFiles(Common.GetWrodPath());
                 foreach (string file in files)
                 {
-                    string f = file;
-                    if (f.ToLower().EndsWith(".xls"))
+                    if (file.ToLower().EndsWith(".xls"))
                     {
-                        DataTable dt = Common.OpenExcel(f);
+                        DataTable dt = Common.OpenExcel(file);
                         if (dt != null)
                         {
                             wrodTables.Add(dt);
@@ -3005,9 +2998,8 @@ namespace RalmeVex
                         {
                             foreach (DataRow dr in dt.Rows)
                             {
-                                foreach (Object o in fakeTB.Rows)
+                                foreach (DataRow fakedr in fakeTB.Rows)
                                 {
-                                    DataRow fakedr = (DataRow)o;
                                     foreach (string field in fakeFields)
                                     {
                                         string content = fakedr[field].ToString();
@@ -3019,9 +3011,8 @@ namespace RalmeVex
                         }
 
                         //更新数据
-                        foreach (Object o in fakeTB.Rows)
+                        foreach (DataRow fakedr in fakeTB.Rows)
                         {
-                            DataRow fakedr = (DataRow)o;
                             foreach (string field in fakeFields)
                             {
                                 string content = fakedr[field].ToString();
