@@ -1,7 +1,7 @@
 namespace QuareNor.Co.Model
 {
     /// <summary>
-    /// utility: 数据表记录字段，主要是修改使用
+    /// 数据表记录字段，主要是修改使用
     /// </summary>
     public class CoFields
     {

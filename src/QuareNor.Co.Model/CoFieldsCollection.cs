@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace QuareNor.Co.Model
 {
     /// <summary>
-    /// utility: 字段集合操作，typed
+    /// 字段集合操作
     /// </summary>
     public class CoFieldsCollection : System.Collections.CollectionBase
     {

@@ -1,7 +1,7 @@
 namespace QuareNor.Co.Model
 {
     /// <summary>
-    /// utility: 文件和数据库的信息承载
+    /// 文件和数据库的信息承载
     /// </summary>
     public class CoFile
     {

@@ -30,7 +30,7 @@ namespace QuareNor.Co.Model
 
 
     /// <summary>
-    /// utility: 名值对操作,typed
+    /// 名值对操作
     /// </summary>
     public class NameAndValueCollection : System.Collections.CollectionBase
     {

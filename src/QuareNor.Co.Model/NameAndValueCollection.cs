@@ -27,7 +27,7 @@ namespace QuareNor.Co.Model
 
 
     /// <summary>
-    /// utility: 名值对操作
+    /// 名值对操作
     /// </summary>
     public class NameValueCollection : System.Collections.CollectionBase
     {
